@@ -1,0 +1,7 @@
+namespace Smugmug
+{
+    public interface IIdentifiable<T>
+    {
+        T Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Smugmug
+{
+    public interface ILoginMethod
+    {
+        Login Login(SmugmugClient client);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Smugmug
+{
+    public interface IWebClient
+    {
+        string MakeRequest(Uri url);
+    }
+}

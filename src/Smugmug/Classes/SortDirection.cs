@@ -1,0 +1,8 @@
+namespace Smugmug
+{
+    public enum SortDirection
+    {
+        Ascending = 0,
+        Descending = 1
+    }
+}

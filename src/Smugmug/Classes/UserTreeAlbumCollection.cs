@@ -1,0 +1,12 @@
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Smugmug
+{
+    [XmlType("Albums")]
+    [JsonObject]
+    public class UserTreeAlbumCollection : List<UserTreeAlbum>
+    {
+    }
+}
