@@ -9,7 +9,7 @@ namespace Smugmug
     /// <summary>
     /// Represent a collection of albums.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("Albums")]
     public class AlbumCollection : List<Album> { }
 

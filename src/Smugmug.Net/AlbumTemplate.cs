@@ -133,7 +133,7 @@ namespace Smugmug
 	//That way you can get an a list of those albumTemplate objects in the same order they are returned
 	//from the JSON or those AlbumTemplates objects in the same order they are returned
 	//from the XML
-	[JsonObject, XmlType("AlbumTemplates")]
+	[JsonArray, XmlType("AlbumTemplates")]
 	public class AlbumTemplateCollection : List<AlbumTemplate>
 	{
 	}

@@ -26,7 +26,7 @@ namespace Smugmug
     /// <summary>
     /// Represents a list of Categories.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("Categories")]
     public class CategoryCollection : System.Collections.Generic.List<Category> { }
 }

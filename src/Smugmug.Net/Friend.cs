@@ -30,7 +30,7 @@ namespace Smugmug
     /// <summary>
     /// Represents a collection of Smugmug friends.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("Friends")]
     public class FriendCollection : System.Collections.Generic.List<Friend> { }
 }

@@ -81,7 +81,7 @@ namespace Smugmug
     /// <summary>
     /// Represents a collection of Smugmug Image Stats.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("Images")]
     public class ImageStatsCollection : System.Collections.Generic.List<ImageStats> { }
 }

@@ -27,7 +27,7 @@ namespace Smugmug
 		[System.Xml.Serialization.XmlAttribute]
 		public float Profit { get; set; }
 	}
-	[JsonObject, XmlType("Products")]
+	[JsonArray, XmlType("Products")]
 	public class ProductCollection : List<Product>
 	{
 	}

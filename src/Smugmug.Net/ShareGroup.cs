@@ -52,7 +52,7 @@ namespace Smugmug
     /// <summary>
     /// A collection of ShareGroups.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("ShareGroups")]
     public class ShareGroupCollection : List<ShareGroup> { }
 }

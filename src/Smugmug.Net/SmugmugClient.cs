@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq.Expressions;
-using Smugmug.Exceptions;
-using Smugmug.Extensons;
 
 namespace Smugmug
 {

@@ -69,7 +69,7 @@ namespace Smugmug
         {
             get
             {
-                return Config.GetBoolean("Smugmug.Pretty");
+                return Config.GetBoolean("Smugmug.Pretty", null);
             }
         }
 
@@ -77,7 +77,7 @@ namespace Smugmug
         {
             get
             {
-                return Config.GetBoolean("Smugmug.Strict");
+                return Config.GetBoolean("Smugmug.Strict", null);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Smugmug
         {
             get
             {
-                return Config.GetString("Smugmug.Callback");
+                return Config.GetString("Smugmug.Callback", null);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Smugmug
     /// <summary>
     /// Represent a collection of templates.
     /// </summary>
-    [JsonObject]
+    [JsonArray]
     [XmlType("Templates")]
     public class TemplateCollection : System.Collections.Generic.List<Template> { }
 }

@@ -20,7 +20,7 @@ namespace Smugmug
 	//That way you can get a list of those theme objects in the same order they are returned 
 	//from the JSON or a list of the Themes objects in the same order they are returned
 	//from the XML
-	[XmlType("Themes"), JsonObject]
+	[XmlType("Themes"), JsonArray]
 	public class ThemeCollection : List<Theme>
 	{
 	}

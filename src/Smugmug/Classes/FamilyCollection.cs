@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace Smugmug
 {
-    [JsonObject]
+    [JsonArray]
     [XmlType("Family")]
     public class FamilyCollection : List<Family>
     {

@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 namespace Smugmug
 {
     [XmlType("Images")]
-    [JsonObject]
+    [JsonArray]
     public class ImageCollection : List<Image>
     {
     }

@@ -14,7 +14,7 @@ namespace Smugmug
         public Login Login(SmugmugClient client)
         {
             return client.LoginAnonymously(
-                ApiKey);
+                ApiKey, null, null, null);
         }
     }
 }

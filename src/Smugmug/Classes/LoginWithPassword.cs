@@ -20,7 +20,10 @@ namespace Smugmug
             return client.LoginWithPassword(
                 ApiKey,
                 EmailAddress,
-                Password);
+                Password,
+                null,
+                null,
+                null);
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Smugmug
 {
     [XmlType("Categories")]
-    [JsonObject]
+    [JsonArray]
     public class UserTree : List<UserTreeCategory>
     {
     }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Smugmug
 {
     [XmlType("Albums")]
-    [JsonObject]
+    [JsonArray]
     public class UserTreeAlbumCollection : List<UserTreeAlbum>
     {
     }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Smugmug
 {
     [XmlType("SubCategories")]
-    [JsonObject]
+    [JsonArray]
     public class UserTreeSubCategoryCollection : List<UserTreeSubCategory>
     {
     }
