@@ -34,7 +34,7 @@ namespace Smugmug
 		{
 			get
 			{
-				return "api.smugmug.com/services/api/rest";
+				return Config.Host + "/services/api/rest";
 			}
 		}
 	}

@@ -365,7 +365,8 @@ namespace Smugmug
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            var args = UrlHelper.ObjectToDictionary(new { album });
+            var args = UrlHelper.ObjectToDictionary(album);
+            args["AlbumID"] = album.Id.ToString(CultureInfo.InvariantCulture);
             args["SessionID"] = sessionId;
             args["Callback"] = callback;
             args["Pretty"] = pretty.HasValue ? pretty.Value.ToString() : "";
@@ -460,6 +461,7 @@ namespace Smugmug
             Require.NotNull(template, "template");
 
             var args = UrlHelper.ObjectToDictionary(template);
+            args["AlbumTemplateID"] = template.Id.ToString(CultureInfo.InvariantCulture);
             args["SessionID"] = sessionId;
             args["Callback"] = callback;
             args["Pretty"] = pretty.HasValue ? pretty.Value.ToString() : "";
@@ -1685,7 +1687,7 @@ namespace Smugmug
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            return MakeRequest<ThemeCollection>("smugmug.styles.get", false,
+            return MakeRequest<ThemeCollection>("smugmug.themes.get", false,
                 new
                 {
                     SessionID = sessionId,

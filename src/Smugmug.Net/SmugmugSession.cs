@@ -52,6 +52,10 @@ namespace Smugmug
         /// </summary>
         public void Logout()
         {
+            if (login != null)
+            {
+                client.Logout(login.Session.Id, Callback, Pretty, Strict);
+            }
             login = null;
         }
 

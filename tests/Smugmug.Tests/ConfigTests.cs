@@ -29,5 +29,19 @@ namespace Smugmug.Tests
             Assert.Equal(true, Config.GetBoolean("Test.NotABoolean", true));
             Assert.Null(Config.GetInt32("Smugmug.ApiKey", null));
         }
+
+        [Fact]
+        public void TheSessionPassesOnTheCommonSettings()
+        {
+            var logger = new TestLogger();
+            using (var session = StandIn.Session(StandIn.Client(logger)))
+            {
+                session.GetCommunities();
+            }
+
+            var url = logger.Messages.Find(m => m.Contains("method=smugmug.communities.get"));
+            Assert.Contains("Pretty=True", url);
+            Assert.DoesNotContain("Strict=", url);
+        }
     }
 }

@@ -17,6 +17,17 @@ namespace Smugmug
             }
         }
 
+        public static string Host
+        {
+            get
+            {
+                string key = "Smugmug.Host";
+                string defaultValue = "api.smugmug.com";
+
+                return GetString(key, defaultValue);
+            }
+        }
+
         public static string ApiKey
         {
             get

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 namespace Smugmug
 {
     [JsonArray]
-    [XmlType("Family")]
+    [XmlRoot("Family")]
     public class FamilyCollection : List<Family>
     {
     }
