@@ -8,6 +8,9 @@ library's classes read. A connection that begins with a TLS handshake is served 
 certificate given by --cert and --key (the password and hash logins come that way).
 """
 import argparse
+import base64
+import binascii
+import hashlib
 import json
 import os
 import random
@@ -16,6 +19,7 @@ import socket
 import socketserver
 import ssl
 import string
+import struct
 import threading
 import time
 from http.server import BaseHTTPRequestHandler
@@ -96,6 +100,11 @@ TEMPLATE = dict(
 ALBUM_REFS = [('CategoryID', 'Category', 'categories'), ('SubCategoryID', 'SubCategory', 'subcategories'),
               ('TemplateID', 'Template', 'styles'), ('ThemeID', 'Theme', 'themes'),
               ('CommunityID', 'Community', 'communities'), ('WatermarkID', 'Watermark', 'watermarks')]
+IMAGE = dict(Caption=str, Keywords=str, Hidden=bool)
+COUNTERS = ('Tiny', 'Thumb', 'Small', 'Medium', 'Large', 'XLarge', 'X2Large', 'X3Large', 'Original')
+SIZES = (('Tiny', 'Ti'), ('Thumb', 'Th'), ('Small', 'S'), ('Medium', 'M'), ('Large', 'L'), ('XLarge', 'XL'),
+         ('X2Large', 'X2'), ('X3Large', 'X3'), ('Original', 'O'))
+PNG = b'\x89PNG\r\n\x1a\n'
 SORT_KEYS = {'Caption': 'Caption', 'FileName': 'FileName', 'Date': 'Date', 'DateTime': 'Date',
              'DateTimeOriginal': 'Date'}
 
@@ -133,6 +142,8 @@ class State(object):
         self.categories = by_id(data['Categories'])
         self.subcategories = by_id(data['SubCategories'])
         self.templates = {}
+        self.sharegroups = {}
+        self.prices = {}
         self.sessions = {}
         self.albums = {}
         self.images = {}
@@ -140,7 +151,7 @@ class State(object):
             album = self.new_album(seed['owner'], seed['Title'], seed['id'], seed['Key'])
             album.update(Category=seed.get('Category'), SubCategory=seed.get('SubCategory'))
             for image in seed['Images']:
-                self.images[image['id']] = dict(image, album=album['id'])
+                self.images[image['id']] = dict(image, album=album['id'], owner=album['owner'])
                 album['images'].append(image['id'])
 
     def new_id(self):
@@ -352,6 +363,9 @@ def albums_delete(call):
     for image_id in album['images']:
         del call.state.images[image_id]
     del call.state.albums[album['id']]
+    for group in call.state.sharegroups.values():
+        if album['id'] in group['albums']:
+            group['albums'].remove(album['id'])
 
 
 @method('smugmug.albums.reSort')
@@ -364,6 +378,37 @@ def albums_re_sort(call):
         album['images'].sort(key=lambda image_id: call.state.images[image_id].get(field) or '')
     if album['SortDirection']:
         album['images'].reverse()
+
+
+@method('smugmug.albums.getStats')
+def albums_get_stats(call):
+    album = call.find('albums', 'AlbumID', own=True)
+    check_month(call, True)
+    return 'Album', album_stats(call.state, album, call.opt('Heavy', bool))
+
+
+def check_month(call, required):
+    month = call.req('Month', int) if required else call.opt('Month', int)
+    if month is not None and not 1 <= month <= 12:
+        raise Fault(16, 'invalid data: Month')
+    if required:
+        call.req('Year', int)
+
+
+def image_stats(image):
+    node = dict((counter, 0) for counter in COUNTERS)
+    node.update(id=image['id'], Bytes=image['Size'])
+    return node
+
+
+def album_stats(state, album, heavy):
+    """AlbumStats: its members are elements. Nothing is viewed here, so the counters stay 0."""
+    images = [state.images[image_id] for image_id in album['images']]
+    node = dict((name, Text(0)) for name in COUNTERS + ('Video320', 'Video640', 'Video960', 'Video1280'))
+    node.update(id=Text(album['id']), Bytes=Text(sum(image['Size'] for image in images)))
+    if heavy:
+        node['Images'] = Items('Image', [image_stats(image) for image in images])
+    return node
 
 
 @method('smugmug.albums.applyWatermark')
@@ -384,6 +429,261 @@ def images_get(call):
     album = call.check_key(call.find('albums', 'AlbumID'), 'AlbumKey')
     return 'Album', {'id': album['id'], 'Key': album['Key'], 'ImageCount': len(album['images']),
                      'Images': Items('Image', [image_node(call.state, i) for i in album['images']])}
+
+
+@method('smugmug.images.getInfo')
+def images_get_info(call):
+    image = call.check_key(call.find('images', 'ImageID'), 'ImageKey')
+    return 'Image', image_node(call.state, image['id'])
+
+
+@method('smugmug.images.getEXIF')
+def images_get_exif(call):
+    image = call.check_key(call.find('images', 'ImageID'), 'ImageKey')
+    return 'Image', dict((k, image.get(k)) for k in ('id', 'Key', 'Date', 'Latitude', 'Longtitude', 'Altitude'))
+
+
+@method('smugmug.images.getURLs')
+def images_get_urls(call):
+    state, image = call.state, call.check_key(call.find('images', 'ImageID'), 'ImageKey')
+    album = state.albums[image['album']]
+    template = call.opt('TemplateID', int)
+    if template is not None and template not in state.styles:
+        raise Fault(16, 'invalid data: TemplateID')
+    base = 'http://%s/%s' % (call.host, state.users[album['owner']]['NickName'])
+    photo = '%s/photos/%d_%s-%%s.%s' % (base, image['id'], image['Key'],
+                                       os.path.splitext(image['FileName'])[1][1:].lower() or 'jpg')
+    node = dict((size + 'URL', photo % suffix) for size, suffix in SIZES)
+    node.update(id=image['id'], Key=image['Key'], AlbumURL='%s/gallery/%d_%s/%d/%d_%s' % (
+        base, album['id'], album['Key'], template or album['Template'] or 0, image['id'], image['Key']))
+    if image.get('SourceURL'):
+        node['OriginalURL'] = image['SourceURL']
+    return 'Image', node
+
+
+@method('smugmug.images.changePosition')
+def images_change_position(call):
+    image = call.find('images', 'ImageID', own=True)
+    images = call.state.albums[image['album']]['images']
+    position = call.req('Position', int)
+    if not 1 <= position <= len(images):
+        raise Fault(16, 'invalid data: Position')
+    images.remove(image['id'])
+    images.insert(position - 1, image['id'])
+
+
+@method('smugmug.images.changeSettings')
+def images_change_settings(call):
+    image = call.find('images', 'ImageID', own=True)
+    if 'AlbumID' in call.args:
+        album = call.find('albums', 'AlbumID', own=True)
+        call.state.albums[image['album']]['images'].remove(image['id'])
+        album['images'].append(image['id'])
+        image['album'] = album['id']
+    call.apply(image, IMAGE)
+
+
+def image_area(call):
+    """The image and the Width, Height, X and Y of an area that must lie inside it."""
+    image = call.find('images', 'ImageID', own=True)
+    width, height, x, y = [call.req(name, int) for name in ('Width', 'Height', 'X', 'Y')]
+    if width <= 0 or height <= 0 or x < 0 or y < 0 or x + width > image['Width'] or y + height > image['Height']:
+        raise Fault(16, 'invalid data: the area is outside the image')
+    return image, width, height, x, y
+
+
+@method('smugmug.images.crop')
+def images_crop(call):
+    image, width, height, _, _ = image_area(call)
+    image.update(Width=width, Height=height, LastUpdated=now())
+
+
+@method('smugmug.images.zoomThumbnail')
+def images_zoom_thumbnail(call):
+    image, width, height, x, y = image_area(call)
+    image['thumbnail'] = (x, y, width, height)
+
+
+@method('smugmug.images.rotate')
+def images_rotate(call):
+    image = call.find('images', 'ImageID', own=True)
+    degrees = call.req('Degrees', int)
+    if degrees not in (0, 90, 180, 270):
+        raise Fault(16, 'invalid data: Degrees')
+    if degrees in (90, 270):
+        image.update(Width=image['Height'], Height=image['Width'])
+    image['LastUpdated'] = now()
+
+
+@method('smugmug.images.delete')
+def images_delete(call):
+    image = call.find('images', 'ImageID', own=True)
+    call.state.albums[image['album']]['images'].remove(image['id'])
+    del call.state.images[image['id']]
+
+
+@method('smugmug.images.applyWatermark')
+def images_apply_watermark(call):
+    call.find('images', 'ImageID', own=True)['watermark'] = call.find('watermarks', 'WatermarkID')['id']
+
+
+@method('smugmug.images.removeWatermark')
+def images_remove_watermark(call):
+    call.find('images', 'ImageID', own=True)['watermark'] = None
+
+
+@method('smugmug.images.getStats')
+def images_get_stats(call):
+    image = call.find('images', 'ImageID', own=True)
+    check_month(call, False)
+    return 'Image', image_stats(image)
+
+
+def new_image(call, file_name, size, md5sum, **extra):
+    album = call.find('albums', 'AlbumID', own=True)
+    image = dict(extra, id=call.state.new_id(), Key=call.state.new_key(), album=album['id'], owner=album['owner'],
+                 FileName=file_name, Caption=call.opt('Caption') or '', Keywords=call.opt('Keywords') or '',
+                 Date=now(), LastUpdated=now(), Serial=0, Hidden=False, Size=size, MD5Sum=md5sum)
+    image.setdefault('Format', os.path.splitext(file_name)[1][1:].upper())
+    call.state.images[image['id']] = image
+    album['images'].append(image['id'])
+    return 'Image', {'id': image['id'], 'Key': image['Key']}
+
+
+@method('smugmug.images.upload')
+def images_upload(call):
+    try:
+        data = base64.b64decode(call.req('Data'), validate=True)
+    except binascii.Error:
+        raise Fault(16, 'invalid data: Data')
+    if call.req('ByteCount', int) != len(data) or call.req('MD5Sum').lower() != hashlib.md5(data).hexdigest():
+        raise Fault(16, 'invalid data: ByteCount and MD5Sum do not match the data')
+    extra = {'Width': 0, 'Height': 0}
+    if data.startswith(PNG) and data[12:16] == b'IHDR':
+        width, height = struct.unpack('>II', data[16:24])
+        extra.update(Width=width, Height=height, Format='PNG')
+    return new_image(call, call.req('FileName'), len(data), hashlib.md5(data).hexdigest(), **extra)
+
+
+@method('smugmug.images.uploadFromURL')
+def images_upload_from_url(call):
+    url = call.req('URL')
+    return new_image(call, urlsplit(url).path.rsplit('/', 1)[-1], call.opt('ByteCount', int) or 0,
+                     call.opt('MD5Sum') or '', SourceURL=url, Width=0, Height=0)
+
+
+@method('smugmug.images.getPricing')
+def images_get_pricing(call):
+    state, image = call.state, call.find('images', 'ImageID', own=True)
+    levels = [state.prices.get(key, {}) for key in
+              (('image', image['id']), ('album', image['album']), ('portfolio', image['owner']))]
+    return 'Products', Items('Product', [
+        product_node(p, next((prices[p['id']] for prices in levels if p['id'] in prices), p['Retail']))
+        for p in state.products.values()])
+
+
+# smugmug.products.*, smugmug.propricing.*
+
+def product_node(product, price):
+    return {'id': product['id'], 'Name': product['Name'], 'Type': product['Type'],
+            'Wholesale': product['Wholesale'], 'Retail': price, 'Profit': round(price - product['Wholesale'], 2)}
+
+
+@method('smugmug.products.get')
+def products_get(call):
+    return 'Products', Items('Product', [product_node(p, p['Retail']) for p in call.state.products.values()])
+
+
+def pricing(level, target):
+    """smugmug.propricing.getLEVEL and setLEVEL: prices kept per target and product."""
+    def products(call):
+        product_id, product_type = call.opt('ProductID', int), call.opt('ProductType')
+        if product_id is not None and product_id not in call.state.products:
+            raise Fault(16, 'invalid data: ProductID')
+        return [p for p in call.state.products.values()
+                if product_id in (None, p['id']) and product_type in (None, p['Type'])]
+
+    def get(call):
+        prices = call.state.prices.get((level, target(call)), {})
+        return 'Products', Items('Product', [product_node(p, prices[p['id']])
+                                             for p in products(call) if p['id'] in prices])
+
+    def set_prices(call):
+        key, price, chosen = (level, target(call)), call.req('Price', float), products(call)
+        if price < 0 or not chosen:
+            raise Fault(16, 'invalid data: no product at that price')
+        call.state.prices.setdefault(key, {}).update((p['id'], price) for p in chosen)
+
+    name = level[0].upper() + level[1:]
+    method('smugmug.propricing.get' + name)(get)
+    method('smugmug.propricing.set' + name)(set_prices)
+
+
+pricing('album', lambda call: call.find('albums', 'AlbumID', own=True)['id'])
+pricing('image', lambda call: call.find('images', 'ImageID', own=True)['id'])
+pricing('portfolio', lambda call: call.me()['id'])
+
+
+# smugmug.sharegroups.*
+
+def sharegroup_node(call, group, albums):
+    node = dict((k, group[k]) for k in ('id', 'Tag', 'Name', 'Description'))
+    node.update(AlbumCount=len(group['albums']), URL='http://%s/share/%s' % (call.host, group['Tag']))
+    if albums:
+        node['Albums'] = Items('Album', [album_node(call.state, call.state.albums[a]) for a in group['albums']])
+    return node
+
+
+@method('smugmug.sharegroups.create')
+def sharegroups_create(call):
+    group = dict(id=call.state.new_id(), owner=call.me()['id'], Name=call.req('Name'),
+                 Description=call.opt('Description') or '', albums=[])
+    group['Tag'] = re.sub('[^a-z0-9]', '', group['Name'].lower()) or 'group'
+    if any(g['Tag'] == group['Tag'] for g in call.state.sharegroups.values()):
+        group['Tag'] += str(group['id'])
+    call.state.sharegroups[group['id']] = group
+    return 'ShareGroup', {'id': group['id'], 'Tag': group['Tag']}
+
+
+@method('smugmug.sharegroups.get')
+def sharegroups_get(call):
+    heavy = call.opt('Heavy', bool)
+    return 'ShareGroups', Items('ShareGroup', [sharegroup_node(call, g, heavy) for g in call.state.sharegroups.values()
+                                               if g['owner'] == call.me()['id']])
+
+
+@method('smugmug.sharegroups.getInfo')
+def sharegroups_get_info(call):
+    return 'ShareGroup', sharegroup_node(call, call.find('sharegroups', 'ShareGroupID', own=True), True)
+
+
+@method('smugmug.sharegroups.getAlbums')
+def sharegroups_get_albums(call):
+    tag = call.req('ShareGroupTag')
+    for group in call.state.sharegroups.values():
+        if group['Tag'] == tag:
+            return 'Albums', sharegroup_node(call, group, True)['Albums']
+    raise Fault(16, 'invalid data: ShareGroupTag')
+
+
+@method('smugmug.sharegroups.addAlbum')
+def sharegroups_add_album(call):
+    group, album = call.find('sharegroups', 'ShareGroupID', own=True), call.find('albums', 'AlbumID', own=True)
+    if album['id'] not in group['albums']:
+        group['albums'].append(album['id'])
+
+
+@method('smugmug.sharegroups.removeAlbum')
+def sharegroups_remove_album(call):
+    group, album = call.find('sharegroups', 'ShareGroupID', own=True), call.find('albums', 'AlbumID', own=True)
+    if album['id'] not in group['albums']:
+        raise Fault(16, 'invalid data: AlbumID')
+    group['albums'].remove(album['id'])
+
+
+@method('smugmug.sharegroups.delete')
+def sharegroups_delete(call):
+    del call.state.sharegroups[call.find('sharegroups', 'ShareGroupID', own=True)['id']]
 
 
 # smugmug.albumtemplates.*
@@ -552,6 +852,13 @@ def users_get_display_name(call):
     return 'User', {'id': user['id'], 'NickName': user['NickName'], 'DisplayName': user['DisplayName']}
 
 
+@method('smugmug.users.getTransferStats')
+def users_get_transfer_stats(call):
+    check_month(call, True)
+    return 'Albums', Items('Album', [album_stats(call.state, a, True) for a in call.state.albums.values()
+                                     if a['owner'] == call.me()['id']])
+
+
 @method('smugmug.users.getTree')
 def users_get_tree(call):
     state, user = call.state, call.user_by_nickname('Nickname')
@@ -572,6 +879,8 @@ def users_get_tree(call):
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = 'HTTP/1.1'
+
     def setup(self):
         # A TLS handshake begins with 0x16: such a connection is served over TLS.
         if self.request.recv(1, socket.MSG_PEEK) == b'\x16':
@@ -599,6 +908,7 @@ class Handler(BaseHTTPRequestHandler):
 class Server(socketserver.ThreadingMixIn, socketserver.TCPServer):
     allow_reuse_address = True
     daemon_threads = True
+    request_queue_size = 64
 
 
 def main():

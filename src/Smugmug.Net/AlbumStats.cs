@@ -101,4 +101,9 @@ namespace Smugmug
 			set;
 		}
 	}
+
+	[System.Xml.Serialization.XmlType("Albums"), JsonArray]
+	public class AlbumStatsCollection : System.Collections.Generic.List<AlbumStats>
+	{
+	}
 }

@@ -281,7 +281,18 @@ namespace Smugmug
                 bool? heavy
             )
         {
-            throw new NotImplementedException("This method is not yet supported by the Smugmug service");
+            Require.NotNullOrEmpty(sessionId, "sessionId");
+
+            return MakeRequest<AlbumStats>("smugmug.albums.getStats", false,
+                        new
+                        {
+                            SessionID = sessionId,
+                            AlbumID = albumId,
+                            Month = month,
+                            Year = year,
+                            Heavy = heavy
+                        }
+                       );
         }
 
         public void RemoveAlbumWatermark(
@@ -823,8 +834,12 @@ namespace Smugmug
             MakeRequest("smugmug.images.applyWatermark", false,
                 new
                 {
+                    SessionID = sessionId,
+                    ImageID = imageId,
+                    Callback = callback,
                     Pretty = pretty,
-                    Strict = strict
+                    Strict = strict,
+                    WatermarkID = watermarkId
                 }
             );
         }
@@ -855,16 +870,26 @@ namespace Smugmug
 
         public void ChangeImageSetting(
             string sessionId,
+            int imageId,
+            int? albumId,
+            string caption,
+            string keywords,
+            bool? hidden,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            MakeRequest("smugmug.images.changeSettings", false,
                     new
                     {
                         SessionID = sessionId,
+                        ImageID = imageId,
+                        AlbumID = albumId,
+                        Caption = caption,
+                        Keywords = keywords,
+                        Hidden = hidden,
                         Pretty = pretty,
                         Strict = strict
                     }
@@ -873,16 +898,26 @@ namespace Smugmug
 
         public void CropImage(
             string sessionId,
+            int imageId,
+            int width,
+            int height,
+            int x,
+            int y,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            MakeRequest("smugmug.images.crop", false,
                     new
                     {
                         SessionID = sessionId,
+                        ImageID = imageId,
+                        Width = width,
+                        Height = height,
+                        X = x,
+                        Y = y,
                         Pretty = pretty,
                         Strict = strict
                     }
@@ -967,24 +1002,28 @@ namespace Smugmug
                 new
                 {
                     SessionID = sessionId,
+                    ImageID = imageId,
+                    Month = month,
                     Pretty = pretty,
                     Strict = strict
                 }
             );
         }
 
-        public void GetImagePricing(
+        public ProductCollection GetImagePricing(
             string sessionId,
+            int imageId,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            return MakeRequest<ProductCollection>("smugmug.images.getPricing", false,
                     new
                     {
                         SessionID = sessionId,
+                        ImageID = imageId,
                         Pretty = pretty,
                         Strict = strict
                     }
@@ -993,52 +1032,84 @@ namespace Smugmug
 
         public void RotateImage(
             string sessionId,
+            int imageId,
+            int degrees,
+            bool? flip,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            MakeRequest("smugmug.images.rotate", false,
                     new
                     {
                         SessionID = sessionId,
+                        ImageID = imageId,
+                        Degrees = degrees,
+                        Flip = flip,
                         Pretty = pretty,
                         Strict = strict
                     }
                 );
         }
 
-        public void UploadImage(
+        public Image UploadImage(
             string sessionId,
+            int albumId,
+            string fileName,
+            byte[] data,
+            string md5Sum,
+            string caption,
+            string keywords,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
+            Require.NotNull(data, "data");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            return MakeRequest<Image>("smugmug.images.upload", false,
                     new
                     {
                         SessionID = sessionId,
+                        AlbumID = albumId,
+                        FileName = fileName,
+                        Caption = caption,
+                        Keywords = keywords,
+                        Data = Convert.ToBase64String(data),
+                        ByteCount = data.Length,
+                        MD5Sum = md5Sum,
                         Pretty = pretty,
                         Strict = strict
                     }
                 );
         }
 
-        public void UploadImageFromUrl(
+        public Image UploadImageFromUrl(
             string sessionId,
+            int albumId,
+            string url,
+            string caption,
+            string keywords,
+            int? byteCount,
+            string md5Sum,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            return MakeRequest<Image>("smugmug.images.uploadFromURL", false,
                     new
                     {
                         SessionID = sessionId,
+                        AlbumID = albumId,
+                        URL = url,
+                        Caption = caption,
+                        Keywords = keywords,
+                        ByteCount = byteCount,
+                        MD5Sum = md5Sum,
                         Pretty = pretty,
                         Strict = strict
                     }
@@ -1047,16 +1118,26 @@ namespace Smugmug
 
         public void ZoomImageThumbnail(
             string sessionId,
+            int imageId,
+            int width,
+            int height,
+            int x,
+            int y,
             bool? pretty,
             bool? strict
         )
         {
             Require.NotNullOrEmpty(sessionId, "sessionId");
 
-            MakeRequest("smugmug.images.applyWatermark", false,
+            MakeRequest("smugmug.images.zoomThumbnail", false,
                     new
                     {
                         SessionID = sessionId,
+                        ImageID = imageId,
+                        Width = width,
+                        Height = height,
+                        X = x,
+                        Y = y,
                         Pretty = pretty,
                         Strict = strict
                     }
@@ -1100,7 +1181,7 @@ namespace Smugmug
                     {
                         SessionID = sessionId,
                         ImageID = imageId,
-                        TemplateID = templateId,
+                        TemplateID = EnumToInt<TemplateType>(templateId),
                         Password = password,
                         SitePassword = sitePassword,
                         ImageKey = imageKey,
@@ -1235,7 +1316,7 @@ namespace Smugmug
                     SessionID = sessionId,
                     AlbumID = albumId,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1261,7 +1342,7 @@ namespace Smugmug
                     SessionID = sessionId,
                     ImageID = imageId,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1285,7 +1366,7 @@ namespace Smugmug
                 {
                     SessionID = sessionId,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1313,7 +1394,7 @@ namespace Smugmug
                     AlbumID = albumId,
                     Price = price,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1341,7 +1422,7 @@ namespace Smugmug
                     ImageID = imageId,
                     Price = price,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1367,7 +1448,7 @@ namespace Smugmug
                     SessionID = sessionId,
                     Price = price,
                     ProductID = productId,
-                    Productype = productType,
+                    ProductType = productType,
                     Callback = callback,
                     Pretty = pretty,
                     Strict = strict
@@ -1394,7 +1475,7 @@ namespace Smugmug
                 new
                 {
                     SessionID = sessionId,
-                    shareGroupID = shareGroupId,
+                    ShareGroupID = shareGroupId,
                     AlbumID = albumId,
                     Callback = callback,
                     Pretty = pretty,
@@ -1418,7 +1499,7 @@ namespace Smugmug
                 new
                 {
                     SessionID = sessionId,
-                    shareGroupID = shareGroupId,
+                    ShareGroupID = shareGroupId,
                     AlbumID = albumId,
                     Callback = callback,
                     Pretty = pretty,
@@ -1759,7 +1840,7 @@ namespace Smugmug
                 );
         }
 
-        public void GetUserTransferStats(
+        public AlbumStatsCollection GetUserTransferStats(
                 string sessionId,
                 int month,
                 int year,
@@ -1768,7 +1849,22 @@ namespace Smugmug
                 bool? strict
             )
         {
-            throw new NotImplementedException("Method not supported by Smugmug API yet");
+            Require.NotNullOrEmpty(sessionId, "sessionId");
+
+            return
+                MakeRequest<AlbumStatsCollection>(
+                    "smugmug.users.getTransferStats",
+                    false,
+                    new
+                    {
+                        SessionID = sessionId,
+                        Month = month,
+                        Year = year,
+                        Callback = callback,
+                        Pretty = pretty,
+                        Strict = strict
+                    }
+                );
         }
 
         #endregion
