@@ -4,8 +4,9 @@
 It is not SmugMug's code: SmugMug's server can't be reached from here, so this small server answers
 the library's tests and example on 127.0.0.1:18765. State is kept in memory, seeded from data.json
 beside this file. GET /services/api/rest/1.2.2/?method=NAME&ARGS answers in the XML shapes that the
-library's classes read. A connection that begins with a TLS handshake is served over TLS with the
-certificate given by --cert and --key (the password and hash logins come that way).
+library's classes read, and /services/api/json/1.2.2/ the same as JSON. A connection that begins
+with a TLS handshake is served over TLS with the certificate given by --cert and --key (the password
+and hash logins come that way).
 """
 import argparse
 import base64
@@ -66,6 +67,25 @@ def to_xml(name, node):
     inner = ''.join('<%s>%s</%s>' % (k, escape(scalar(v.value)), k) if isinstance(v, Text) else to_xml(k, v)
                     for k, v in node.items() if isinstance(v, nested))
     return '<%s%s>%s</%s>' % (name, attrs, inner, name)
+
+
+def to_json(node):
+    if isinstance(node, Items):
+        return [to_json(item) for item in node.items]
+    if isinstance(node, dict):
+        return dict((k, to_json(v)) for k, v in node.items() if v is not None)
+    return node.value if isinstance(node, Text) else node
+
+
+def json_answer(method, data):
+    answer = {'stat': 'ok', 'method': method}
+    if data is not None:
+        answer[data[0]] = to_json(data[1])
+    return json.dumps(answer, separators=(',', ':'))
+
+
+def json_fault(method, fault):
+    return json.dumps({'stat': 'fail', 'method': method, 'code': fault.code, 'msg': fault.msg}, separators=(',', ':'))
 
 
 def xml_answer(method, data):
@@ -230,8 +250,9 @@ def method(name, session=True):
     return register
 
 
-def answer(state, name, args, host):
-    """The XML answer to one call."""
+def answer(state, name, args, host, protocol):
+    """The answer to one call, as XML or as JSON."""
+    ok, fail = (json_answer, json_fault) if protocol == 'json' else (xml_answer, xml_fault)
     try:
         if name not in METHODS:
             raise Fault(17, 'invalid method')
@@ -243,9 +264,9 @@ def answer(state, name, args, host):
                 if session_id not in state.sessions:
                     raise Fault(3, 'invalid session')
                 call.user = state.users.get(state.sessions[session_id])
-            return xml_answer(name, function(call))
+            return ok(name, function(call))
     except Fault as fault:
-        return xml_fault(name, fault)
+        return fail(name, fault)
 
 
 def named(record):
@@ -889,14 +910,16 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_GET(self):
         url = urlsplit(self.path)
-        if url.path != '/services/api/rest/1.2.2/':
+        path = re.match(r'/services/api/(rest|json)/1\.2\.2/$', url.path)
+        if not path:
             self.send_error(404)
             return
         args = dict((k, v[-1]) for k, v in parse_qs(url.query, keep_blank_values=True).items())
-        body = answer(self.server.state, args.pop('method', ''), args, self.headers.get('Host', 'localhost'))
+        body = answer(self.server.state, args.pop('method', ''), args, self.headers.get('Host', 'localhost'),
+                      path.group(1))
         data = body.encode('utf-8')
         self.send_response(200)
-        self.send_header('Content-Type', 'text/xml; charset=utf-8')
+        self.send_header('Content-Type', 'application/json' if path.group(1) == 'json' else 'text/xml; charset=utf-8')
         self.send_header('Content-Length', str(len(data)))
         self.end_headers()
         self.wfile.write(data)
