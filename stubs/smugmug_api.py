@@ -221,9 +221,9 @@ class Call(object):
                 return user
         raise Fault(4, 'invalid user: ' + nickname)
 
-    def find(self, table, name, kind=int, own=False):
+    def find(self, table, name, own=False):
         """The record of `table` whose id the argument `name` gives; with own, one of the user's."""
-        record = getattr(self.state, table).get(self.req(name, kind))
+        record = getattr(self.state, table).get(self.req(name, int))
         if record is None or own and record['owner'] != self.me()['id']:
             raise Fault(16, 'invalid data: ' + name)
         return record
@@ -577,13 +577,14 @@ def images_upload(call):
         data = base64.b64decode(call.req('Data'), validate=True)
     except binascii.Error:
         raise Fault(16, 'invalid data: Data')
-    if call.req('ByteCount', int) != len(data) or call.req('MD5Sum').lower() != hashlib.md5(data).hexdigest():
+    md5sum = hashlib.md5(data).hexdigest()
+    if call.req('ByteCount', int) != len(data) or call.req('MD5Sum').lower() != md5sum:
         raise Fault(16, 'invalid data: ByteCount and MD5Sum do not match the data')
     extra = {'Width': 0, 'Height': 0}
     if data.startswith(PNG) and data[12:16] == b'IHDR':
         width, height = struct.unpack('>II', data[16:24])
         extra.update(Width=width, Height=height, Format='PNG')
-    return new_image(call, call.req('FileName'), len(data), hashlib.md5(data).hexdigest(), **extra)
+    return new_image(call, call.req('FileName'), len(data), md5sum, **extra)
 
 
 @method('smugmug.images.uploadFromURL')
@@ -791,7 +792,7 @@ def categories_rename(call):
 @method('smugmug.categories.delete')
 def categories_delete(call):
     category = category_delete(call, 'categories', 'Category')
-    for sub in list(call.state.subcategories.values()):
+    for sub in call.state.subcategories.values():
         if sub['Category'] == category['id']:
             sub['Category'] = None
 
