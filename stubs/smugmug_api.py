@@ -3,10 +3,10 @@
 
 It is not SmugMug's code: SmugMug's server can't be reached from here, so this small server answers
 the library's tests and example on 127.0.0.1:18765. State is kept in memory, seeded from data.json
-beside this file. GET /services/api/rest/1.2.2/?method=NAME&ARGS answers in the XML shapes that the
-library's classes read, and /services/api/json/1.2.2/ the same as JSON. A connection that begins
-with a TLS handshake is served over TLS with the certificate given by --cert and --key (the password
-and hash logins come that way).
+beside this file. GET /services/api/rest/1.2.2/?method=NAME&ARGS (or a POST of the ARGS, as an
+upload comes) answers in the XML shapes that the library's classes read, and /services/api/json/1.2.2/
+the same as JSON. A connection that begins with a TLS handshake is served over TLS with the
+certificate given by --cert and --key (the password and hash logins come that way).
 """
 import argparse
 import base64
@@ -804,7 +804,7 @@ def subcategories_get(call):
 
 @method('smugmug.subcategories.create')
 def subcategories_create(call):
-    return category_create(call, 'subcategories', Category=None)
+    return category_create(call, 'subcategories', Category=call.find('categories', 'CategoryID', own=True)['id'])
 
 
 @method('smugmug.subcategories.rename')
@@ -915,7 +915,11 @@ class Handler(BaseHTTPRequestHandler):
         if not path:
             self.send_error(404)
             return
-        args = dict((k, v[-1]) for k, v in parse_qs(url.query, keep_blank_values=True).items())
+        query = url.query
+        length = int(self.headers.get('Content-Length') or 0)
+        if length:  # a posted form, as the client sends an upload
+            query += '&' + self.rfile.read(length).decode('ascii')
+        args = dict((k, v[-1]) for k, v in parse_qs(query, keep_blank_values=True).items())
         body = answer(self.server.state, args.pop('method', ''), args, self.headers.get('Host', 'localhost'),
                       path.group(1))
         data = body.encode('utf-8')
@@ -924,6 +928,8 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header('Content-Length', str(len(data)))
         self.end_headers()
         self.wfile.write(data)
+
+    do_POST = do_GET
 
     def log_message(self, format, *args):
         pass

@@ -55,10 +55,12 @@ namespace Smugmug
             ClearLastResponse();
 
             logger.Info(method);
-            var url = UrlHelper.BuildUrl(method, secure, ServiceUrl, arguments);
-            logger.Info(url.ToString());
-            var xml = client.MakeRequest(url);
-            logger.Info(xml);
+            // Image data would not fit in a URL: such a request posts its arguments.
+            var post = arguments.ContainsKey("Data");
+            var url = UrlHelper.BuildUrl(method, secure, ServiceUrl, post ? null : arguments);
+            logger.Info(url.GetLeftPart(UriPartial.Path));
+            var xml = post ? client.MakeRequest(url, UrlHelper.BuildParameters(arguments)) : client.MakeRequest(url);
+            logger.Info("{0} characters received", xml.Length);
             return xml;
         }
 
@@ -1657,6 +1659,7 @@ namespace Smugmug
 
         public Category CreateSubCategory(
                 string sessionId,
+                int categoryId,
                 string name,
                 string callback,
                 bool? pretty,
@@ -1673,6 +1676,7 @@ namespace Smugmug
                     new
                     {
                         SessionID = sessionId,
+                        CategoryID = categoryId,
                         Name = name,
                         Callback = callback,
                         Pretty = pretty,

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Smugmug.Tests
@@ -26,8 +27,10 @@ namespace Smugmug.Tests
             var client = StandIn.Client();
             var sessionId = StandIn.SessionId(client);
 
-            var id = client.CreateSubCategory(sessionId, "Kids", null, null, null).Id;
+            var family = client.CreateCategory(sessionId, "Family", null, null, null).Id;
+            var id = client.CreateSubCategory(sessionId, family, "Kids", null, null, null).Id;
             Assert.Contains(client.GetSubCategories(sessionId, null, null, null, null), c => c.Id == id && c.Name == "Kids");
+            Assert.Contains(client.GetUserTree(sessionId, null, null, null, null, null, null, null).Single(c => c.Id == family).SubCategories, c => c.Id == id);
 
             client.RenameSubCatgory(sessionId, id, "Children", null, null, null);
             Assert.Contains(client.GetSubCategories(sessionId, null, null, null, null), c => c.Id == id && c.Name == "Children");

@@ -33,13 +33,13 @@ namespace Smugmug.Tests
         [Fact]
         public void TheSessionPassesOnTheCommonSettings()
         {
-            var logger = new TestLogger();
-            using (var session = StandIn.Session(StandIn.Client(logger)))
+            var webClient = new RecordingWebClient();
+            using (var session = StandIn.Session(StandIn.Client(webClient)))
             {
                 session.GetCommunities();
             }
 
-            var url = logger.Messages.Find(m => m.Contains("method=smugmug.communities.get"));
+            var url = webClient.Urls.Find(m => m.Contains("method=smugmug.communities.get"));
             Assert.Contains("Pretty=True", url);
             Assert.DoesNotContain("Strict=", url);
         }

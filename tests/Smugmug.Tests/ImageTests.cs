@@ -28,9 +28,14 @@ namespace Smugmug.Tests
                 var e = Assert.Throws<SmugmugException>(() => client.UploadImage(sessionId, album.Id, "dot.png", data, StandIn.Md5(new byte[1]), null, null, null, null));
                 Assert.Equal(FaultCode.InvalidData, e.Error);
 
+                var photo = new byte[3 << 20];
+                new System.Random(7).NextBytes(photo);
+                var large = client.UploadImage(sessionId, album.Id, "photo.jpg", photo, StandIn.Md5(photo), null, null, null, null);
+                Assert.Equal(photo.Length, session.GetImageInfo(large.Id, large.Key).Size);
+
                 var linked = client.UploadImageFromUrl(sessionId, album.Id, "http://example.com/photos/sunset.jpg", null, null, 2048, null, null, null);
                 Assert.Equal("sunset.jpg", session.GetImageInfo(linked.Id, linked.Key).FileName);
-                Assert.Equal(2, session.GetImages(album.Id, album.Key).Count());
+                Assert.Equal(3, session.GetImages(album.Id, album.Key).Count());
             }
         }
 

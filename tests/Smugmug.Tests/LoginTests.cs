@@ -26,6 +26,10 @@ namespace Smugmug.Tests
             Assert.Equal("Pro", login.AccountType);
             Assert.Equal(Config.PasswordHash, client.LoginWithPassword(Config.ApiKey, StandIn.Email, StandIn.Password, null, null, null).PasswordHash);
             Assert.Null(client.LoginAnonymously(Config.ApiKey, null, null, null).User);
+
+            var logger = new TestLogger();
+            var secrets = new SmugmugClient(new WebClient(), new RestProtocol(), logger).LoginWithPassword(Config.ApiKey, StandIn.Email, StandIn.Password, null, null, null);
+            Assert.DoesNotContain(logger.Messages, m => m.Contains(StandIn.Password) || m.Contains(secrets.PasswordHash) || m.Contains(secrets.Session.Id));
         }
 
         [Fact]
@@ -39,11 +43,11 @@ namespace Smugmug.Tests
         [Fact]
         public void AfterLogoutTheOldSessionIsRefused()
         {
-            var logger = new TestLogger();
-            var client = StandIn.Client(logger);
+            var webClient = new RecordingWebClient();
+            var client = StandIn.Client(webClient);
             var session = StandIn.Session(client);
             session.Logout();
-            var logoutUrl = logger.Messages.Single(m => m.Contains("method=smugmug.logout"));
+            var logoutUrl = webClient.Urls.Single(m => m.Contains("method=smugmug.logout"));
             var sessionId = Regex.Match(logoutUrl, "SessionID=([0-9a-f]+)").Groups[1].Value;
 
             var e = Assert.Throws<SmugmugException>(() => client.GetAlbums(sessionId, null, null, null, null, null, null, null, null));
@@ -52,7 +56,7 @@ namespace Smugmug.Tests
             session.Login();
             Assert.NotEmpty(session.GetAlbums());
             session.Dispose();
-            Assert.Equal(2, logger.Messages.Count(m => m.Contains("method=smugmug.logout")));
+            Assert.Equal(2, webClient.Urls.Count(m => m.Contains("method=smugmug.logout")));
 
             var login = client.LoginAnonymously(Config.ApiKey, null, null, null);
             client.Logout(login.Session.Id, null, null, null);

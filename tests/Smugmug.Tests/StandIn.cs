@@ -16,14 +16,14 @@ namespace Smugmug.Tests
         public const string Email = "alice@example.com";
         public const string Password = "alice-secret";
 
-        public static SmugmugClient Client(ILogger logger)
+        public static SmugmugClient Client(IWebClient webClient)
         {
-            return new SmugmugClient(new WebClient(), new RestProtocol(), logger);
+            return new SmugmugClient(webClient, new RestProtocol(), new TestLogger());
         }
 
         public static SmugmugClient Client()
         {
-            return Client(new TestLogger());
+            return Client(new WebClient());
         }
 
         public static ILoginMethod FirstUser()

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Smugmug.Tests
 {
     /// <summary>
-    /// The tests' own ILogger: it keeps every message, so a test can see which requests were made.
+    /// The tests' own ILogger: it keeps every message, so a test can see what was logged.
     /// </summary>
     public class TestLogger : ILogger
     {

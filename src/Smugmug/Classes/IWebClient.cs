@@ -5,5 +5,6 @@ namespace Smugmug
     public interface IWebClient
     {
         string MakeRequest(Uri url);
+        string MakeRequest(Uri url, string data);
     }
 }
