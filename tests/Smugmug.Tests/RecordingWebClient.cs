@@ -14,8 +14,7 @@ namespace Smugmug.Tests
 
         public string MakeRequest(Uri url)
         {
-            Urls.Add(url.ToString());
-            return client.MakeRequest(url);
+            return MakeRequest(url, null);
         }
 
         public string MakeRequest(Uri url, string data)
