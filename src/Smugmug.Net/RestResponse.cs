@@ -49,10 +49,10 @@ namespace Smugmug
 			}
 
 			//Get Error
-			var psp = doc.Root.Attributes().Where(c => c.Name == "stat").Select(c => c.Value).FirstOrDefault();
-			if (psp == "fail")
+			var status = doc.Root.Attributes().Where(c => c.Name == "stat").Select(c => c.Value).FirstOrDefault();
+			if (status == "fail")
 			{
-				var err = doc.Root.Descendants("err").Select(c => c).FirstOrDefault();
+				var err = doc.Root.Descendants("err").FirstOrDefault();
 				response.Error = new ResponseError() {
 					ErrorCode = int.Parse(err.FirstAttribute.Value), 
 					Message = err.FirstAttribute.NextAttribute.Value 
@@ -62,7 +62,7 @@ namespace Smugmug
 			}
 			
 			//Get Method
-			response.Method = doc.Root.Descendants("method").Select(c => c).FirstOrDefault().Value;
+			response.Method = doc.Root.Descendants("method").FirstOrDefault().Value;
 		}
 		#endregion
 	}
@@ -89,8 +89,8 @@ namespace Smugmug
 
 		#region Parse
 
-		protected static void Parse<T0>(string xml, RestResponse<T0> response)
-			where T0 : new()
+		protected static void Parse<TData>(string xml, RestResponse<TData> response)
+			where TData : new()
 		{
 			// First fill in the base meta data
 			RestResponse.Parse(xml, response);
@@ -104,19 +104,19 @@ namespace Smugmug
 			using (TextReader reader = new StringReader(xml))
 			{
 				var doc = XDocument.Load(reader);
-				var psp = doc.Root.Descendants().Skip(1).Select(c => c).FirstOrDefault();
+				var data = doc.Root.Descendants().Skip(1).FirstOrDefault();
 
-				if (psp != null)
+				if (data != null)
 				{
 					var sb = new StringBuilder();
 
 					using (var writer = XmlWriter.Create(sb))
 					{
-						psp.WriteTo(writer);
+						data.WriteTo(writer);
 					}
 
 					// This will have the intended data now
-					response.Data = SerializationHelper.DeserializeXml<T0>(sb.ToString());
+					response.Data = SerializationHelper.DeserializeXml<TData>(sb.ToString());
 				}
 			}
 		}
