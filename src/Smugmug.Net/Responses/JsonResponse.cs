@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using System.IO;
 
 namespace Smugmug
 {
@@ -28,30 +27,25 @@ namespace Smugmug
         /// <param name="response">The response object to be populated.</param>
         protected static void Parse(string json, JsonResponse response)
         {
+            Regex regex = new Regex("\\{\"stat\":\"([^\"]+)\",\"method\":\"([^\"]+)\",\"[^\"]+\":([^\\r\\n]+)");
 
-            using (var reader = new StringReader(json))
+            var match = regex.Match(json);
+
+            var status = match.Groups[1].Value;
+            var method = match.Groups[2].Value;
+            var body = match.Groups[3].Value;
+
+            //Remove the last character with is a coma
+            if (!string.IsNullOrEmpty(body))
+                body = body.Substring(0, body.Length - 1);
+
+            response.Method = method;
+            response.Body = body;
+
+            if (status == "fail")
             {
-
-                Regex regex = new Regex("\\{\"stat\":\"([^\"]+)\",\"method\":\"([^\"]+)\",\"[^\"]+\":([^\\r\\n]+)");
-
-                var match = regex.Match(json);
-
-                var status = match.Groups[1].Value;
-                var method = match.Groups[2].Value;
-                var body = match.Groups[3].Value;
-
-                //Remove the last character with is a coma
-                if (!string.IsNullOrEmpty(body))
-                    body = body.Substring(0, body.Length - 1);
-
-                response.Method = method;
-                response.Body = body;
-
-                if (status == "fail")
-                {
-                    response.Error = SerializationHelper.DeserializeJson<ResponseError>(json);
-                    return;
-                }
+                response.Error = SerializationHelper.DeserializeJson<ResponseError>(json);
+                return;
             }
         }
 
