@@ -57,8 +57,6 @@ namespace Smugmug
             StringBuilder sb = new StringBuilder();
             using (StringWriter sw = new StringWriter(sb, CultureInfo.CurrentCulture))
             {
-                JsonWriter writer = new JsonTextWriter(sw);
-
                 serializer.Serialize(sw, item);
             }
 
