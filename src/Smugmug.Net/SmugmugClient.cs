@@ -393,7 +393,7 @@ namespace Smugmug
             {
                 return null;
             }
-            return Convert.ToInt32((object)val.Value);
+            return Convert.ToInt32(val.Value);
         }
 
         #endregion
