@@ -10,6 +10,6 @@ namespace Smugmug
         Journal = 9,
         SmugmugSmall = 10,
         Filmstrip = 11,
-        Default = 3,
+        Default = Elegant,
     };
 }
