@@ -461,7 +461,7 @@ def images_get_info(call):
 @method('smugmug.images.getEXIF')
 def images_get_exif(call):
     image = call.check_key(call.find('images', 'ImageID'), 'ImageKey')
-    return 'Image', dict((k, image.get(k)) for k in ('id', 'Key', 'Date', 'Latitude', 'Longtitude', 'Altitude'))
+    return 'Image', dict((k, image.get(k)) for k in ('id', 'Key', 'Date', 'Latitude', 'Longitude', 'Altitude'))
 
 
 @method('smugmug.images.getURLs')

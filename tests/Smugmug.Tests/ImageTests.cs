@@ -55,6 +55,8 @@ namespace Smugmug.Tests
 
                 var exif = session.GetImageExif(301, "a1B");
                 Assert.Equal("38.7139", exif.Latitude);
+                Assert.Equal("-9.1334", exif.Longtitude);
+                Assert.Equal("v.mp4", SerializationHelper.DeserializeXml<Image>("<Image Video1280URL=\"v.mp4\" />").Video12800Url);
                 Assert.Equal("2026-05-02 10:15:00", exif.Date);
 
                 var e = Assert.Throws<SmugmugException>(() => session.GetImages(album.Id, "wrong"));

@@ -76,12 +76,13 @@ namespace Smugmug
         [JsonProperty("Video960URL")]
         [XmlAttribute("Video960URL")]
         public string Video960Url { get; set; }
-        [XmlAttribute("Video12800URL")]
-        [JsonProperty("Video12800URL")]
+        [XmlAttribute("Video1280URL")]
+        [JsonProperty("Video1280URL")]
         public string Video12800Url { get; set; }
         [XmlAttribute]
         public string Latitude { get; set; }
-        [XmlAttribute]
+        [XmlAttribute("Longitude")]
+        [JsonProperty("Longitude")]
         public string Longtitude { get; set; }
         [XmlAttribute]
         public string Altitude { get; set; }
