@@ -485,7 +485,7 @@ namespace Smugmug
         public void ChangeAlbumTemplateSetting<T>(
                 string sessionId,
                 int albumTemplateId,
-                Expression<Func<Album, T>> property,
+                Expression<Func<AlbumTemplate, T>> property,
                 T value,
                 string callback,
                 bool? pretty,

@@ -196,7 +196,7 @@ namespace Smugmug
             client.DeleteAlbumTemplate(login.Session.Id, albumTemplateId, Callback, Pretty, Strict);
         }
 
-        public void UpdateAlbumTemplateProperty<T>(int albumTemplateId, Expression<Func<Album, T>> property, T value)
+        public void UpdateAlbumTemplateProperty<T>(int albumTemplateId, Expression<Func<AlbumTemplate, T>> property, T value)
         {
             EnsureLoggedIn();
             client.ChangeAlbumTemplateSetting(login.Session.Id, albumTemplateId, property, value, Callback, Pretty, Strict);

@@ -17,8 +17,10 @@ namespace Smugmug.Tests
                 Assert.True(template.Public);
 
                 session.UpdateAlbumTemplateProperty(id, a => a.Public, false);
+                session.UpdateAlbumTemplateProperty(id, a => a.AlbumTemplateName, "Vows");
                 template = session.GetAlbumTemplates().Single(t => t.Id == id);
                 Assert.False(template.Public);
+                Assert.Equal("Vows", template.AlbumTemplateName);
 
                 template.AlbumTemplateName = "Weddings 2027";
                 template.Template = TemplateType.Slideshow;
