@@ -754,7 +754,7 @@ def albumtemplates_delete(call):
 # smugmug.categories.*, smugmug.subcategories.*
 
 def categories_of(call, table):
-    user = call.me()
+    user = call.user_by_nickname('Nickname')
     return 'Categories', Items('Category', [named(c) for c in getattr(call.state, table).values()
                                             if c['owner'] == user['id']])
 

@@ -565,7 +565,7 @@ namespace Smugmug
 
         public CategoryCollection GetCategories(
             string sessionId,
-            bool? nickname,
+            string nickname,
             string callback,
             bool? pretty,
             bool? strict
@@ -1711,7 +1711,7 @@ namespace Smugmug
 
         public CategoryCollection GetSubCategories(
             string sessionId,
-            bool? nickname,
+            string nickname,
             string callback,
             bool? pretty,
             bool? strict

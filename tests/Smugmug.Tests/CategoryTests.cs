@@ -28,6 +28,8 @@ namespace Smugmug.Tests
             var sessionId = StandIn.SessionId(client);
 
             var family = client.CreateCategory(sessionId, "Family", null, null, null).Id;
+            var anonymous = new LoginAnonymously(Config.ApiKey).Login(client).Session.Id;
+            Assert.Contains(client.GetCategories(anonymous, "alice", null, null, null), c => c.Id == family);
             var id = client.CreateSubCategory(sessionId, family, "Kids", null, null, null).Id;
             Assert.Contains(client.GetSubCategories(sessionId, null, null, null, null), c => c.Id == id && c.Name == "Kids");
             Assert.Contains(client.GetUserTree(sessionId, null, null, null, null, null, null, null).Single(c => c.Id == family).SubCategories, c => c.Id == id);
